@@ -38,7 +38,7 @@ public class TimeScriptPark6 : MonoBehaviour {
 			int coin = PlayerPrefs.GetInt("coin",0);
 			coin += 220;
 			PlayerPrefs.SetInt("coin",coin);
-			if (Application.loadedLevelName=="Park6" && PlayerPrefs.GetInt("unlockLevel",1) < 7){
+			if (Application.loadedLevelName=="Park6" && PlayerPrefs.GetInt("unlockLevelStage",1) < 2){
 				PlayerPrefs.SetInt("unlockLevelStage",2);
 			}
 			
@@ -47,7 +47,7 @@ public class TimeScriptPark6 : MonoBehaviour {
 			int coin = PlayerPrefs.GetInt("coin",0);
 			coin += 170;
 			PlayerPrefs.SetInt("coin",coin);
-			if (Application.loadedLevelName=="Park6" && PlayerPrefs.GetInt("unlockLevel",1) < 7){
+			if (Application.loadedLevelName=="Park6" && PlayerPrefs.GetInt("unlockLevelStage",1) < 2){
 				PlayerPrefs.SetInt("unlockLevelStage",2);
 			}
 			
@@ -56,7 +56,7 @@ public class TimeScriptPark6 : MonoBehaviour {
 			int coin = PlayerPrefs.GetInt("coin",0);
 			coin += 120;
 			PlayerPrefs.SetInt("coin",coin);
-			if (Application.loadedLevelName=="Park6" && PlayerPrefs.GetInt("unlockLevel",1) < 7){
+			if (Application.loadedLevelName=="Park6" && PlayerPrefs.GetInt("unlockLevelStage",1) < 2){
 				PlayerPrefs.SetInt("unlockLevelStage",2);
 			}
 			

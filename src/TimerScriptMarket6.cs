@@ -42,7 +42,7 @@ public class TimerScriptMarket6 : MonoBehaviour {
 			coin += 220;
 			PlayerPrefs.SetInt ("coin", coin);
 			// Writing 3 to unlockLevelStage makes ChooseStage open its first three stage entries.
-			if (Application.loadedLevelName == "Market6" && PlayerPrefs.GetInt ("unlockLevel", 1) < 7) {
+			if (Application.loadedLevelName == "Market6" && PlayerPrefs.GetInt ("unlockLevelStage", 1) < 3) {
 				PlayerPrefs.SetInt ("unlockLevelStage", 3);
 			} 
         }
@@ -52,7 +52,7 @@ public class TimerScriptMarket6 : MonoBehaviour {
 			int coin = PlayerPrefs.GetInt ("coin", 0);
 			coin += 170;
 			PlayerPrefs.SetInt ("coin", coin);
-			if (Application.loadedLevelName == "Market6" && PlayerPrefs.GetInt ("unlockLevel", 1) < 7) {
+			if (Application.loadedLevelName == "Market6" && PlayerPrefs.GetInt ("unlockLevelStage", 1) < 3) {
 				PlayerPrefs.SetInt ("unlockLevelStage", 3);
 			} 
 
@@ -63,7 +63,7 @@ public class TimerScriptMarket6 : MonoBehaviour {
 			int coin = PlayerPrefs.GetInt ("coin", 0);
 			coin += 120;
 			PlayerPrefs.SetInt ("coin", coin);
-			if (Application.loadedLevelName == "Market6" && PlayerPrefs.GetInt ("unlockLevel", 1) < 7) {
+			if (Application.loadedLevelName == "Market6" && PlayerPrefs.GetInt ("unlockLevelStage", 1) < 3) {
 				PlayerPrefs.SetInt ("unlockLevelStage", 3);
 			} 
 
