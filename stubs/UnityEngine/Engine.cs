@@ -214,10 +214,6 @@ namespace UnityEngine
         /// </summary>
         static void Send(MonoBehaviour target, string message, params object[] args)
         {
-            if (target.gameObject.destroyed)
-            {
-                return;
-            }
             MethodInfo method = target.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (method != null)
             {
@@ -269,31 +265,27 @@ namespace UnityEngine
             touching = now;
         }
 
+        /// <summary>
+        /// Destroys take effect; a level load destroys every object not kept and builds the new scene.
+        /// </summary>
         static void EndFrame()
         {
             Input.keysDown.Clear();
-            foreach (GameObject go in destroying)
-            {
-                go.destroyed = true;
-                objects.Remove(go);
-            }
-            destroying.Clear();
-            routines.RemoveAll(r => r.owner.destroyed);
-            if (loading == null)
-            {
-                return;
-            }
             string name = loading;
             loading = null;
             foreach (GameObject go in objects)
             {
-                go.destroyed = !go.kept;
+                go.destroyed = destroying.Contains(go) || (name != null && !go.kept);
             }
+            destroying.Clear();
             objects.RemoveAll(go => go.destroyed);
             routines.RemoveAll(r => r.owner.destroyed);
-            touching.Clear();
-            Application.loadedLevelName = name;
-            scenes.Find(s => s.name == name).build?.Invoke();
+            if (name != null)
+            {
+                touching.Clear();
+                Application.loadedLevelName = name;
+                scenes.Find(s => s.name == name).build?.Invoke();
+            }
         }
     }
 }

@@ -27,7 +27,6 @@ namespace UnityEngine
             copy.tag = source.tag;
             Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             map[source] = copy;
-            map[source.transform] = copy.transform;
             List<(Component from, Component to)> pairs = new List<(Component, Component)>();
             foreach (Component c in source.components)
             {
