@@ -118,7 +118,7 @@ namespace UnityEngine
             }
             foreach (Routine r in routines.ToArray())
             {
-                if (!r.owner.destroyed && r.resumeAt <= scaledTime + 1e-6)
+                if (r.resumeAt <= scaledTime + 1e-6)
                 {
                     Resume(r);
                 }
