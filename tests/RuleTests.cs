@@ -59,6 +59,12 @@ public class RuleTests : Play
         Assert.Equal(3, PlayerPrefs.GetInt("unlockLevelStage", 1));
 
         Engine.Reset();
+        PlayerPrefs.SetInt("unlockLevelStage", 4);
+        Load("Market6", () => Round(typeof(TimerScriptMarket6), 220));
+        Engine.Run(71, 0.1f);
+        Assert.Equal(4, PlayerPrefs.GetInt("unlockLevelStage", 1));
+
+        Engine.Reset();
         Load("Household2", () => Round(typeof(TimeScript), 200));
         Engine.Run(51, 0.1f);
         Assert.Equal(200, PlayerPrefs.GetInt("coin", 0));
