@@ -6,7 +6,7 @@ public class ButtonManagerMarket1 : MonoBehaviour {
 	public GameObject panelback;
 	// Use this for initialization
 	void Start () {
-		Camera.main.aspect = 1.7066667f;
+		Camera.main.aspect = 1024f/600f;
 		// The time scale persists across scene loads, so it is reset to 1 here.
 		Time.timeScale=1;
 		panelpause.SetActive(false);

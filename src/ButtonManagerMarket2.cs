@@ -6,7 +6,7 @@ public class ButtonManagerMarket2 : MonoBehaviour {
 	public GameObject panelback;
 	// Use this for initialization
 	void Start () {
-		Camera.main.aspect = 1.7066667f;
+		Camera.main.aspect = 1024f/600f;
 		// Resets a zero time scale left over from the previous scene.
 		Time.timeScale=1;
 		panelpause.SetActive(false);

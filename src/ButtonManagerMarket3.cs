@@ -6,7 +6,7 @@ public class ButtonManagerMarket3 : MonoBehaviour {
 	public GameObject panelback;
 	// Use this for initialization
 	void Start () {
-		Camera.main.aspect = 1.7066667f;
+		Camera.main.aspect = 1024f/600f;
 		// Clears a carried-over freeze, because the time scale survives scene loads.
 		Time.timeScale=1;
 		panelpause.SetActive(false);

@@ -6,7 +6,7 @@ public class ButtonManagerPark3 : MonoBehaviour {
 	public GameObject panelback;
 	// Use this for initialization
 	void Start () {
-		Camera.main.aspect = 1.7066667f;
+		Camera.main.aspect = 1024f/600f;
 		// Time.timeScale carries across scene loads. This line clears a freeze left by a pause or
 		// a finished timer.
 		Time.timeScale=1;

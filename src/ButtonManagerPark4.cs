@@ -6,7 +6,7 @@ public class ButtonManagerPark4 : MonoBehaviour {
 	public GameObject panelback;
 	// Use this for initialization
 	void Start () {
-		Camera.main.aspect = 1.7066667f;
+		Camera.main.aspect = 1024f/600f;
 		// The time scale persists across scene loads, so it is reset here after a freeze from the
 		// previous scene.
 		Time.timeScale=1;

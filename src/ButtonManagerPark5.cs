@@ -6,7 +6,7 @@ public class ButtonManagerPark5 : MonoBehaviour {
 	public GameObject panelback;
 	// Use this for initialization
 	void Start () {
-		Camera.main.aspect = 1.7066667f;
+		Camera.main.aspect = 1024f/600f;
 		// A previous scene may have left the time scale at 0, and it persists across loads.
 		Time.timeScale=1;
 		panelpause.SetActive(false);

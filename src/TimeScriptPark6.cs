@@ -16,7 +16,7 @@ public class TimeScriptPark6 : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		Camera.main.aspect = 1.7066667f;
+		Camera.main.aspect = 1024f/600f;
 		WinPopUp.SetActive(false);
 		Win1PopUp.SetActive(false);
 		Win2PopUp.SetActive(false);
