@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test a job of shared/JOBS.md, started where Unity would start it.
+/// One test for each thing the game does, started where Unity would start it.
 /// </summary>
 public class JobTests : Play
 {
